@@ -344,6 +344,8 @@ namespace CV_REJESTR {
 			this.p_nip.Name = "p_nip";
 			this.p_nip.Size = new System.Drawing.Size(93, 20);
 			this.p_nip.TabIndex = 5;
+			this.p_nip.TextChanged += new System.EventHandler(this.p_nip_TextChanged);
+			this.p_nip.ReadOnlyChanged += new System.EventHandler(this.p_nip_ReadOnlyChanged);
 			// 
 			// label3
 			// 
@@ -363,6 +365,8 @@ namespace CV_REJESTR {
 			this.p_bnk.Name = "p_bnk";
 			this.p_bnk.Size = new System.Drawing.Size(225, 20);
 			this.p_bnk.TabIndex = 8;
+			this.p_bnk.TextChanged += new System.EventHandler(this.p_bnk_TextChanged);
+			this.p_bnk.ReadOnlyChanged += new System.EventHandler(this.p_bnk_ReadOnlyChanged);
 			// 
 			// p_n2
 			// 
@@ -546,6 +550,7 @@ namespace CV_REJESTR {
 			this.ch_monk.TabIndex = 241;
 			this.ch_monk.Text = "@";
 			this.ch_monk.UseVisualStyleBackColor = true;
+			this.ch_monk.CheckedChanged += new System.EventHandler(this.ch_monk_CheckedChanged);
 			// 
 			// ch_vip
 			// 
@@ -557,6 +562,7 @@ namespace CV_REJESTR {
 			this.ch_vip.TabIndex = 240;
 			this.ch_vip.Text = "VIP";
 			this.ch_vip.UseVisualStyleBackColor = true;
+			this.ch_vip.CheckedChanged += new System.EventHandler(this.ch_vip_CheckedChanged);
 			// 
 			// tb_t_upd
 			// 
@@ -1254,6 +1260,7 @@ namespace CV_REJESTR {
 			this.pole_seek.Size = new System.Drawing.Size(146, 26);
 			this.pole_seek.TabIndex = 118;
 			this.pole_seek.Leave += new System.EventHandler(this.pole_seek_Leave);
+			this.pole_seek.KeyDown += new System.Windows.Forms.KeyEventHandler(this.pole_seek_KeyDown);
 			// 
 			// tb_klucz
 			// 

@@ -305,7 +305,10 @@ namespace CV_REJESTR {
 
 
 		void ref_ktrs(DataTable tb_tmp) {
-			// Same pattern as grid2_set: generate from tb_tmp, then freeze the layout.
+			// Same pattern as grid2_set: generate from tb_tmp, then freeze the layout. Mono drops
+			// the generated columns when the handle is made after the binding.
+			IntPtr hnd = grid1.Handle;
+			tb_tmp.DefaultView.RowFilter = "";
 			grid1.AutoGenerateColumns = true;
 			grid1.DataSource = tb_tmp;
 			grid1.AutoGenerateColumns = false;
@@ -1224,11 +1227,12 @@ namespace CV_REJESTR {
 			int rc = 0;
 
 			// A filter the DataView cannot parse is swallowed. The count then stays 0 and the grid
-			// keeps its previous source.
+			// keeps its previous rows.
 			try {
-				DataView dv = null;
-				dv = new DataView(tab_ktr, s_filter, "time_rej DESC", DataViewRowState.CurrentRows);
-				grid1.DataSource = dv;
+				// The bound table's own view is filtered, so the grid keeps its columns.
+				DataView dv = tab_ktr.DefaultView;
+				dv.RowFilter = s_filter;
+				dv.Sort = "time_rej DESC";
 				rc = dv.Count;
 			} catch { }
 			gb1.Text = "Kartoteka " + (akt_typ == "D" ? "dostawców" : "odbiorców") + " (rekordów: " + rc.ToString() + ")";
@@ -1342,7 +1346,7 @@ namespace CV_REJESTR {
 						MySqlConnection cnr = new MySqlConnection(cs);
 						try { cnr.Open(); } catch { }
 						if (cnr.State == ConnectionState.Open) {
-							MySqlCommand cmd = new MySqlCommand("UPDATE " + (akt_typ == "O" ? "CV_ODB" : "CV_DST") + " SET " +
+							MySqlCommand cmd = new MySqlCommand("UPDATE CV_FIRMY SET " +
 								"nazwa_1=@nazwa_1, " +
 								"nazwa_2=@nazwa_2, " +
 								"nazwa_3=@nazwa_3, " +
@@ -1401,7 +1405,7 @@ namespace CV_REJESTR {
 				string ai = ask.check_ID;
 				string aw = ask.accountAssigned;
 				if (ai.Length > 0) {
-					string query = "UPDATE CV_" + (akt_typ == "D" ? "DST" : "ODB") + " SET ";
+					string query = "UPDATE CV_FIRMY SET ";
 					query += "konto_ok=@konto_ok, ";
 					query += "konto_date='" + nnnn + "', ";
 					query += "konto_ID=@konto_id ";

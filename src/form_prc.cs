@@ -252,6 +252,8 @@ namespace CV_REJESTR
 
             grid1.RowHeadersVisible = false;
             grid1.AllowUserToResizeRows = false;
+            //Mono gubi kolumny, gdy uchwyt powstaje po powiązaniu:
+            IntPtr hnd = grid1.Handle;
             grid1.AutoGenerateColumns = true;
             grid1.DataSource = tb_prac;
             grid1.AutoGenerateColumns = false;
@@ -430,7 +432,7 @@ namespace CV_REJESTR
 
         private void ch_admin_CheckedChanged(object sender, EventArgs e)
         {
-            CheckBox[] chk = { ch_inp, ch_out, ch_admin };
+            CheckBox[] chk = { ch_inp, ch_out };
             foreach (CheckBox c in chk)
             {
 
@@ -563,11 +565,11 @@ namespace CV_REJESTR
                 MessageBox.Show("Hasło musi mieć co najmniej: " + dlh.ToString() + " znaków", "Zbyt krótkie hasło...");
                 return;
             }
-            haslo = test_bazy.Encrypt(haslo, true, "<PASSWORD_KEY>");
+            haslo = test_bazy.Encrypt(haslo, true, "1234");
             string admin = ch_admin.Checked ? "T" : "N";
             string status = "";
             string ksef_token = k_ksef.Text.Trim();
-            ksef_token = test_bazy.Encrypt(ksef_token, true, "<PASSWORD_KEY>");
+            ksef_token = test_bazy.Encrypt(ksef_token, true, "1234");
             string dane_inp = ch_inp.Checked ? "T" : "N";
             string dane_out = ch_out.Checked ? "T" : "N";
 
@@ -1181,14 +1183,14 @@ namespace CV_REJESTR
             string s3 = rw.Cells["haslo"].Value.ToString();
             try
             {
-                s3 = test_bazy.Decrypt(s3, true, "<PASSWORD_KEY>");
+                s3 = test_bazy.Decrypt(s3, true, "1234");
             }
             catch { }
             k_has.Text = s3;
             string tok = rw.Cells["ksef_token"].Value.ToString();
             try
             {
-                tok = test_bazy.Decrypt(tok, true, "<PASSWORD_KEY>");
+                tok = test_bazy.Decrypt(tok, true, "1234");
             }
             catch { }
             k_ksef.Text = tok;
@@ -1267,6 +1269,7 @@ namespace CV_REJESTR
 
                 grid2.RowHeadersVisible = false;
                 grid2.AllowUserToResizeRows = false;
+                IntPtr hnd = grid2.Handle;
                 grid2.AutoGenerateColumns = true;
                 grid2.DataSource = dt;
                 grid2.AutoGenerateColumns = false;
@@ -2083,17 +2086,17 @@ namespace CV_REJESTR
                 filtr += "OR uwagi LIKE '%" + ps + "%' ";
             }
             string lista = get_lista();
-            DataView dv = null;
+            //filtr na widoku powiązanej tabeli - lista zachowuje kolumny:
+            DataView dv = tb_prac.DefaultView;
             if (kod > 0 || !lista.Contains("|"))
             {
-                dv = new DataView(tb_prac, filtr, "nazwisko ASC", DataViewRowState.CurrentRows);
+                dv.RowFilter = filtr;
             }
             else
             {
-                dv = new DataView(tb_prac, "", "nazwisko ASC", DataViewRowState.CurrentRows);
+                dv.RowFilter = "";
             }
-
-            grid1.DataSource = dv;
+            dv.Sort = "nazwisko ASC";
         }
 
         private void ch_blok_CheckedChanged(object sender, EventArgs e)
@@ -2528,6 +2531,7 @@ namespace CV_REJESTR
             this.pole_seek.Name = "pole_seek";
             this.pole_seek.Size = new System.Drawing.Size(128, 20);
             this.pole_seek.TabIndex = 116;
+            this.pole_seek.TextChanged += new System.EventHandler(this.pole_seek_TextChanged);
             // 
             // label15
             // 
@@ -2591,6 +2595,7 @@ namespace CV_REJESTR
             this.lb_ref.TabIndex = 121;
             this.lb_ref.TabStop = true;
             this.lb_ref.Text = "Historia logowania";
+            this.lb_ref.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lb_ref_LinkClicked);
             // 
             // bt_dr
             // 
@@ -2642,6 +2647,7 @@ namespace CV_REJESTR
             this.ch_blok.TabStop = false;
             this.ch_blok.Text = "blokada - nie pracuje";
             this.ch_blok.UseVisualStyleBackColor = true;
+            this.ch_blok.CheckedChanged += new System.EventHandler(this.ch_blok_CheckedChanged);
             // 
             // lb_zdj
             // 
@@ -2652,6 +2658,7 @@ namespace CV_REJESTR
             this.lb_zdj.TabIndex = 120;
             this.lb_zdj.TabStop = true;
             this.lb_zdj.Text = "pobierz zdjęcie";
+            this.lb_zdj.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lb_zdj_LinkClicked);
             // 
             // pcb
             // 

@@ -118,6 +118,8 @@ namespace CV_REJESTR
                     ik++;
                 }
             ak_wl = "EUR";
+            // Mono drops the generated columns when the handle is made after the binding.
+            IntPtr hnd = grid_1.Handle;
             ref_grid();
         }
 

@@ -136,7 +136,7 @@ namespace CV_REJESTR {
                     break;
                 // CONTRAHENTS   CV_firmy
                 case "CV_FIRMY":
-                    pola = new string[42, 3] {
+                    pola = new string[41, 3] {
 							{"cv_ktr_id","int","NOT NULL AUTO_INCREMENT PRIMARY KEY" },
 							{"kod","int","NOT NULL DEFAULT 0" },	// identyfikator dostawcy (patrz logo.url, itd)
                             {"platnik","int","NOT NULL DEFAULT 0" },
@@ -155,7 +155,6 @@ namespace CV_REJESTR {
                             {"ask_user","int","NOT NULL DEFAULT 0" },             // kto zlecil askVAT (login2id)
                             {"nip_0","varchar(14)","DEFAULT ''" },
                             {"pesel","varchar(11)","DEFAULT ''" },
-                            {"platnik","int","NOT NULL DEFAULT 0" },
                             {"vip","int","NOT NULL DEFAULT 0" },
                             {"time_rej","datetime","" },
                             {"prac_rej","int","NOT NULL DEFAULT 0" },

@@ -2,10 +2,15 @@ using System;
 using System.Collections.Generic;
 using MySql.Data.MySqlClient;
 using System.Windows.Forms;
+using System.Data;
+using System.Drawing;
+using System.Management;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace CV_REJESTR
 {
-    class test_bazy
+    partial class test_bazy
     {
 
         /// <summary>
@@ -422,6 +427,96 @@ namespace CV_REJESTR
             return pusty_parametr;
 
 
+        }
+
+        /// <summary>
+        /// Reversible encryption of passwords, tokens and server settings to Base64. Triple DES in
+        /// ECB mode, so the same text and key always give the same cipher text (check_user
+        /// compares them) and a password fits the varchar(40) haslo column. With useHashing the key
+        /// is the MD5 of the given text.
+        /// </summary>
+        public static string Encrypt(string text, bool useHashing, string key)
+        {
+            byte[] dane = Encoding.UTF8.GetBytes(text);
+            using (TripleDESCryptoServiceProvider des = szyfr(useHashing, key))
+            {
+                byte[] wynik = des.CreateEncryptor().TransformFinalBlock(dane, 0, dane.Length);
+                return Convert.ToBase64String(wynik);
+            }
+        }
+
+        /// <summary>
+        /// Reverses Encrypt; a text that is not its cipher text comes back unchanged.
+        /// </summary>
+        public static string Decrypt(string text, bool useHashing, string key)
+        {
+            try
+            {
+                byte[] dane = Convert.FromBase64String(text);
+                using (TripleDESCryptoServiceProvider des = szyfr(useHashing, key))
+                {
+                    byte[] wynik = des.CreateDecryptor().TransformFinalBlock(dane, 0, dane.Length);
+                    return Encoding.UTF8.GetString(wynik);
+                }
+            }
+            catch
+            {
+                return text;
+            }
+        }
+
+        private static TripleDESCryptoServiceProvider szyfr(bool useHashing, string key)
+        {
+            byte[] klucz = Encoding.UTF8.GetBytes(key);
+            if (useHashing)
+            {
+                using (MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider())
+                {
+                    klucz = md5.ComputeHash(klucz);
+                }
+            }
+            TripleDESCryptoServiceProvider des = new TripleDESCryptoServiceProvider();
+            des.Key = klucz;
+            des.Mode = CipherMode.ECB;
+            des.Padding = PaddingMode.PKCS7;
+            return des;
+        }
+
+        /// <summary>
+        /// The property of the first WMI object of the class, or "" when it can't be read.
+        /// </summary>
+        public static string getManagementInfo(string wmiClass, string property)
+        {
+            try
+            {
+                using (ManagementObjectSearcher mos = new ManagementObjectSearcher("SELECT " + property + " FROM " + wmiClass))
+                {
+                    foreach (ManagementObject mo in mos.Get())
+                    {
+                        return mo[property].ToString();
+                    }
+                }
+            }
+            catch
+            {
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// Sets the form's background from the "R;G;B" setting color_n; a bad value keeps the
+        /// colour.
+        /// </summary>
+        public static void set_color(string system, Form f, DataRow rkp, int n)
+        {
+            try
+            {
+                string[] rgb = rkp["color_" + n.ToString()].ToString().Split(';');
+                f.BackColor = Color.FromArgb(Convert.ToInt32(rgb[0]), Convert.ToInt32(rgb[1]), Convert.ToInt32(rgb[2]));
+            }
+            catch
+            {
+            }
         }
 
 
