@@ -108,6 +108,21 @@ namespace CV_REJESTR.Tests
             return f;
         }
 
+        /// <summary>The stand-ins as the HTTP proxy, as the start command sets them, until disposed.</summary>
+        public IDisposable Proxy()
+        {
+            IWebProxy old = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Port);
+            return new Undo(() => WebRequest.DefaultWebProxy = old);
+        }
+
+        sealed class Undo : IDisposable
+        {
+            readonly Action a;
+            public Undo(Action a) { this.a = a; }
+            public void Dispose() { a(); }
+        }
+
         public object Scalar(string sql, params object[] par)
         {
             using (var c = new MySqlConnection(Cs))
@@ -134,6 +149,8 @@ namespace CV_REJESTR.Tests
         public readonly List<string> Texts = new List<string>();
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         readonly Func<string, DialogResult> answer;
+        readonly List<KeyValuePair<Type, Action<Form>>> scripts = new List<KeyValuePair<Type, Action<Form>>>();
+        readonly List<Form> done = new List<Form>();
 
         public Dialogs(Func<string, DialogResult> answer = null)
         {
@@ -142,6 +159,12 @@ namespace CV_REJESTR.Tests
             {
                 foreach (Form f in new ArrayList(Application.OpenForms))
                 {
+                    foreach (var sc in scripts)
+                    {
+                        if (sc.Key != f.GetType() || !f.Visible || done.Contains(f)) continue;
+                        done.Add(f);
+                        f.BeginInvoke(new Action(() => sc.Value(f)));
+                    }
                     if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
                     string txt = f.Text + "|" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
                     Texts.Add(txt);
@@ -149,6 +172,13 @@ namespace CV_REJESTR.Tests
                 }
             };
             timer.Start();
+        }
+
+        /// <summary>Runs the script on a modal form of type T the program opens.</summary>
+        public Dialogs When<T>(Action<T> script) where T : Form
+        {
+            scripts.Add(new KeyValuePair<Type, Action<Form>>(typeof(T), f => script((T)f)));
+            return this;
         }
 
         public string All => string.Join("\n", Texts);
