@@ -151,6 +151,7 @@ namespace CV_REJESTR.Tests
         readonly Func<string, DialogResult> answer;
         readonly List<KeyValuePair<Type, Action<Form>>> scripts = new List<KeyValuePair<Type, Action<Form>>>();
         readonly List<Form> done = new List<Form>();
+        ExceptionDispatchInfo error;
 
         public Dialogs(Func<string, DialogResult> answer = null)
         {
@@ -163,7 +164,10 @@ namespace CV_REJESTR.Tests
                     {
                         if (sc.Key != f.GetType() || !f.Visible || done.Contains(f)) continue;
                         done.Add(f);
-                        f.BeginInvoke(new Action(() => sc.Value(f)));
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            try { sc.Value(f); } catch (Exception ex) { error = ExceptionDispatchInfo.Capture(ex); f.Close(); }
+                        }));
                     }
                     if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
                     string txt = f.Text + "|" + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
@@ -183,10 +187,12 @@ namespace CV_REJESTR.Tests
 
         public string All => string.Join("\n", Texts);
 
+        /// <summary>Stops answering; a script's failure is the test's.</summary>
         public void Dispose()
         {
             timer.Stop();
             timer.Dispose();
+            error?.Throw();
         }
     }
 
