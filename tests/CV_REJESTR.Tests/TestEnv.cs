@@ -34,6 +34,7 @@ namespace CV_REJESTR.Tests
         public readonly dane_bazy Db1 = Baza("cvt_main");
         public readonly dane_bazy Db2 = Baza("cvt_bis");
         readonly Process stub;
+        readonly bool userFile;
 
         public TestEnv()
         {
@@ -50,6 +51,7 @@ namespace CV_REJESTR.Tests
             {
                 try { new TcpClient("127.0.0.1", Port).Close(); break; } catch { Thread.Sleep(100); }
             }
+            userFile = !File.Exists(Path.Combine(Application.StartupPath, "CV_REJESTR.USER.XML"));
             LicenceManager.Set("mf_api", "http://127.0.0.1:" + Port);
 
             using (var c = new MySqlConnection(cv_proc.GetConnectionString(Baza("mysql"))))
@@ -137,6 +139,8 @@ namespace CV_REJESTR.Tests
         public void Dispose()
         {
             try { stub.Kill(); } catch { }
+            // The settings file the tests made beside the test host goes with them.
+            if (userFile) File.Delete(Path.Combine(Application.StartupPath, "CV_REJESTR.USER.XML"));
         }
     }
 
