@@ -99,6 +99,25 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
+        public void CorrectedAdministratorKeepsTheRightAndLogsIn()
+        {
+            Form_REJESTR f = env.Login("ADMIN", "admin");
+            form_prc prc = Card(f, "ADMIN");
+            Choose(Ui.Ctl<DataGridView>(prc, "grid1"), "kod", 0);
+            Assert.True(Ui.Ctl<CheckBox>(prc, "ch_admin").Checked);
+            Ui.Click(prc, "bt_kor");
+            Ui.Ctl<TextBox>(prc, "k_firma").Text = "1";
+            Ui.Ctl<TextBox>(prc, "tb_stan").Text = "Kierownik";
+            Ui.Click(prc, "bt_new");
+            Assert.Equal("T|Kierownik|1", env.Scalar("SELECT CONCAT(admin,'|',stanowisko,'|',firma) FROM CV_PRA WHERE kod=0"));
+            prc.Close();
+            f.Close();
+            f = env.Login("ADMIN", "admin");
+            Assert.Equal("ADMIN", Form_REJESTR.state);
+            f.Close();
+        }
+
+        [Fact]
         public void AbsenceAndHoursSavedThenCancelled()
         {
             Form_REJESTR f = env.Login("0000", "0000");
