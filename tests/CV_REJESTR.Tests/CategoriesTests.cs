@@ -41,8 +41,7 @@ namespace CV_REJESTR.Tests
             Assert.Equal(new[] { "111111" }, zdarzenia);
             FromMenu(f, "Kategorie dokumentów", k =>
             {
-                DataGridView g = Ui.Ctl<DataGridView>(k, "grid1");
-                g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells["kategoria"].Value.ToString() == "DOK001").Cells["kategoria"];
+                Ui.Choose(Ui.Ctl<DataGridView>(k, "grid1"), "kategoria", "DOK001");
                 Ui.Ctl<TextBox>(k, "tb_naz").Text = "Umowy i aneksy";
                 Ui.Click(k, "bt_save");
             });

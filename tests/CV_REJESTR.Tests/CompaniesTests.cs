@@ -32,13 +32,6 @@ namespace CV_REJESTR.Tests
             return Ui.Ctl<DataGridView>(ff, "grid1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["nazwa"].Value.ToString()).ToArray();
         }
 
-        static void Choose(form_firmy ff, int kod)
-        {
-            DataGridView g = Ui.Ctl<DataGridView>(ff, "grid1");
-            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(r.Cells["kod"].Value) == kod).Cells["kod"];
-            Application.DoEvents();
-        }
-
         [Fact]
         public void CardListsFiltersCorrectsAndArchives()
         {
@@ -55,7 +48,7 @@ namespace CV_REJESTR.Tests
             Assert.Equal(new[] { "Bełkot" }, Seek(ff, "1204567800"));
             Assert.True(g.Columns["opis_1"].Visible);
 
-            Choose(ff, 2);
+            Ui.Choose(Ui.Ctl<DataGridView>(ff, "grid1"), "kod", 2);
             Assert.Equal("Bełkot", Ui.Ctl<TextBox>(ff, "p_naz").Text);
             Assert.Equal("02-234", Ui.Ctl<TextBox>(ff, "p_kdp").Text);
             Assert.Equal("Pcim", Ui.Ctl<TextBox>(ff, "p_msi").Text.Trim());
@@ -108,7 +101,7 @@ namespace CV_REJESTR.Tests
         {
             Form_REJESTR f = env.Login("ADMIN", "admin");
             form_firmy ff = Card(f);
-            Choose(ff, 1);
+            Ui.Choose(Ui.Ctl<DataGridView>(ff, "grid1"), "kod", 1);
             Ui.Click(ff, "bt_kor");
             Ui.Ctl<TextBox>(ff, "p_nip").Text = "123-456-32-18";
             Ui.Ctl<TextBox>(ff, "p_bnk").Text = "61109010140000071219812874";

@@ -21,13 +21,6 @@ namespace CV_REJESTR.Tests
             return prc;
         }
 
-        static void Choose(DataGridView g, string kolumna, object wartosc)
-        {
-            DataGridViewRow r = g.Rows.Cast<DataGridViewRow>().First(x => x.Cells[kolumna].Value.ToString() == wartosc.ToString());
-            g.CurrentCell = r.Cells[kolumna];
-            Application.DoEvents();
-        }
-
         static int Rows(DataGridView g) => g.Rows.Cast<DataGridViewRow>().Count(r => r.Visible);
 
         static string[] Surnames(DataGridView g) => g.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["nazwisko"].Value.ToString()).ToArray();
@@ -55,7 +48,7 @@ namespace CV_REJESTR.Tests
             f = env.Login("ADMIN", "admin");
             prc = Card(f, "ADMIN");
             DataGridView grid1 = Ui.Ctl<DataGridView>(prc, "grid1");
-            Choose(grid1, "nazwisko", "Testowy");
+            Ui.Choose(grid1, "nazwisko", "Testowy");
             Ui.Call(prc, "lb_ref_LinkClicked", null, null);
             DataGridView grid2 = Ui.Ctl<DataGridView>(prc, "grid2");
             Assert.True(Rows(grid2) >= 1);
@@ -103,7 +96,7 @@ namespace CV_REJESTR.Tests
         {
             Form_REJESTR f = env.Login("ADMIN", "admin");
             form_prc prc = Card(f, "ADMIN");
-            Choose(Ui.Ctl<DataGridView>(prc, "grid1"), "kod", 0);
+            Ui.Choose(Ui.Ctl<DataGridView>(prc, "grid1"), "kod", 0);
             Assert.True(Ui.Ctl<CheckBox>(prc, "ch_admin").Checked);
             Ui.Click(prc, "bt_kor");
             Ui.Ctl<TextBox>(prc, "k_firma").Text = "1";
@@ -122,7 +115,7 @@ namespace CV_REJESTR.Tests
         {
             Form_REJESTR f = env.Login("0000", "0000");
             form_prc prc = Card(f, "USER");
-            Choose(Ui.Ctl<DataGridView>(prc, "grid1"), "kod", 1);
+            Ui.Choose(Ui.Ctl<DataGridView>(prc, "grid1"), "kod", 1);
             Ui.Ctl<ComboBox>(prc, "cb_pow").SelectedValue = "ZW";
             var d = new Dialogs(s => DialogResult.Yes);
             Ui.Click(prc, "bt_dop", d);
@@ -139,7 +132,7 @@ namespace CV_REJESTR.Tests
 
             DataGridView grid2 = Ui.Ctl<DataGridView>(prc, "grid2");
             Assert.Equal(2, Rows(grid2));
-            Choose(grid2, "rodzaj", "P");
+            Ui.Choose(grid2, "rodzaj", "P");
             Ui.Call(prc, "dk1_Click", null, EventArgs.Empty);
             Assert.Equal("DEL", env.Scalar("SELECT status FROM CV_PRA_DAYS WHERE kod=1 AND rodzaj='P'"));
             Assert.Equal("", env.Scalar("SELECT status FROM CV_PRA_DAYS WHERE kod=1 AND rodzaj='C'"));
@@ -167,7 +160,7 @@ namespace CV_REJESTR.Tests
             seek.Text = "";
             Assert.Equal(all, Rows(grid1));
 
-            Choose(grid1, "nazwisko", "Kapturek");
+            Ui.Choose(grid1, "nazwisko", "Kapturek");
             Assert.Equal("Kapturek", Ui.Ctl<TextBox>(prc, "k_naz").Text);
             Assert.Equal("0000", Ui.Ctl<TextBox>(prc, "k_has").Text);
             prc.Close();

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -225,6 +226,13 @@ namespace CV_REJESTR.Tests
         public static T Get<T>(object o, string field)
         {
             return (T)o.GetType().GetField(field, All).GetValue(o);
+        }
+
+        /// <summary>Makes the grid's row whose cell in that column shows the value the current one.</summary>
+        public static void Choose(DataGridView g, string kolumna, object wartosc)
+        {
+            g.CurrentCell = g.Rows.Cast<DataGridViewRow>().First(r => r.Cells[kolumna].Value.ToString() == wartosc.ToString()).Cells[kolumna];
+            Application.DoEvents();
         }
 
         /// <summary>A click through the button's own Click registration.</summary>
