@@ -446,7 +446,7 @@ namespace CV_REJESTR
         }
 
         /// <summary>
-        /// Reverses Encrypt; a text that is not its cipher text comes back unchanged.
+        /// Reverses Encrypt; a text that is not its cipher text under that key comes back empty.
         /// </summary>
         public static string Decrypt(string text, bool useHashing, string key)
         {
@@ -461,7 +461,7 @@ namespace CV_REJESTR
             }
             catch
             {
-                return text;
+                return "";
             }
         }
 

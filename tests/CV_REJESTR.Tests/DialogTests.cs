@@ -28,7 +28,7 @@ namespace CV_REJESTR.Tests
                 Assert.Equal("SET", Form_REJESTR.state);
                 var ust = new f_server(Ui.Get<DataTable>(f, "tab_par"), Ui.Get<string>(f, "plk_par"), "", Form_REJESTR.state);
                 ust.Show();
-                Assert.Equal("nazwa_serwera", Ui.Ctl<TextBox>(ust, "tb_name").Text);
+                Assert.Equal("", Ui.Ctl<TextBox>(ust, "tb_name").Text);
                 string[] pola = { "tb_name", "tb_baza", "tb_user", "tb_pass", "tb_name_bis", "tb_baza_bis", "tb_user_bis", "tb_pass_bis" };
                 string[] dane = { "127.0.0.1", env.Db1.Database, TestEnv.DbUser, TestEnv.DbPass, "127.0.0.1", env.Db2.Database, TestEnv.DbUser, TestEnv.DbPass };
                 for (int i = 0; i < pola.Length; i++) Ui.Ctl<TextBox>(ust, pola[i]).Text = dane[i];
@@ -46,6 +46,27 @@ namespace CV_REJESTR.Tests
             {
                 Environment.CurrentDirectory = env.WorkDir;
             }
+        }
+
+        [Fact]
+        public void PlainTextLicenceIsRefusedAndCleared()
+        {
+            LicenceManager.Set("user_info", "KRZAK".PadRight(100) + "ul. Polna 1".PadRight(100) + "00-001 Pcim".PadRight(100) + "1234563218".PadRight(400) + "2025");
+            LicenceManager.Set("user_nip", "1234563218");
+            LicenceManager.Set("user_login", "firma");
+            LicenceManager.Set("user_pass", "haslo");
+            Form_REJESTR.state = "START";
+            var d = new Dialogs();
+            Form_REJESTR f;
+            using (d) f = new Form_REJESTR();
+            bool cleared = LicenceManager.Get("user_info") == null;
+            LicenceManager.Set("mf_api", "http://127.0.0.1:" + env.Port);
+            Assert.Contains("Uszkodzona licencja (brak roku!!!)", d.All);
+            Assert.True(cleared);
+            Assert.True(Ui.Get<bool>(f, "czy_close"));
+            Assert.False(f.main_demo);
+            Assert.DoesNotContain("OK", Ui.Get<string[]>(f, "rights"));
+            f.Dispose();
         }
 
         [Fact]

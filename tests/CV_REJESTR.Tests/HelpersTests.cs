@@ -28,13 +28,14 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
-        public void EncryptIsStableReversibleAndDecryptKeepsPlainText()
+        public void EncryptIsStableReversibleAndDecryptEmptiesWhatIsNotItsCipherText()
         {
             string c = test_bazy.Encrypt("Hasło-ŻÓŁW 2024", true, "1234");
             Assert.Equal(c, test_bazy.Encrypt("Hasło-ŻÓŁW 2024", true, "1234"));
             Assert.Equal("Hasło-ŻÓŁW 2024", test_bazy.Decrypt(c, true, "1234"));
-            Assert.NotEqual("Hasło-ŻÓŁW 2024", test_bazy.Decrypt(c, true, "4321"));
-            Assert.Equal("nazwa_serwera", test_bazy.Decrypt("nazwa_serwera", true, "1234"));
+            Assert.Equal("", test_bazy.Decrypt(c, true, "4321"));
+            Assert.Equal("", test_bazy.Decrypt("nazwa_serwera", true, "1234"));
+            Assert.Equal("", test_bazy.Decrypt("QUJDREVGR0g=", true, "1234"));
             // A password of 23 characters still fits CV_PRA.haslo, varchar(40).
             Assert.True(test_bazy.Encrypt(new string('x', 23), true, "1234").Length <= 40);
         }
