@@ -702,6 +702,7 @@ namespace CV_REJESTR {
 			p_adr.Text = ret_ktr.nazwa_4;
 			p_adr_dod.Text = ret_ktr.adres_dod;
 			ret_ktr.konto_ban = ar.Cells["konto_ban"].Value.ToString();
+			p_bnk.Text = ret_ktr.konto_ban;
 
 			int vip = 0;
 			try { vip = Convert.ToInt32(ar.Cells["vip"].Value); } catch { }

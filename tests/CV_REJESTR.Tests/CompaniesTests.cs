@@ -97,6 +97,24 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
+        public void CardShowsAndSavesEachCompanysOwnAccount()
+        {
+            env.Scalar("UPDATE CV_FIRMY SET konto_ban=IF(kod=1, '61 1090 1014 0000 0712 1981 2874', '') WHERE kod IN (1,2)");
+            Form_REJESTR f = env.Login("ADMIN", "admin");
+            form_firmy ff = Card(f);
+            DataGridView g = Ui.Ctl<DataGridView>(ff, "grid1");
+            Ui.Choose(g, "kod", 1);
+            Assert.Equal("61 1090 1014 0000 0712 1981 2874", Ui.Ctl<TextBox>(ff, "p_bnk").Text);
+            Ui.Choose(g, "kod", 2);
+            Assert.Equal("", Ui.Ctl<TextBox>(ff, "p_bnk").Text);
+            Ui.Click(ff, "bt_kor");
+            using (var d = new Dialogs(s => DialogResult.Yes)) Ui.Click(ff, "bt_new", d);
+            Assert.Equal("", env.Scalar("SELECT konto_ban FROM CV_FIRMY WHERE kod=2"));
+            ff.Close();
+            f.Close();
+        }
+
+        [Fact]
         public void RegisterChecksAreStoredAndShown()
         {
             Form_REJESTR f = env.Login("ADMIN", "admin");
