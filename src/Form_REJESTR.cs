@@ -160,6 +160,7 @@ namespace CV_REJESTR
                     sn = "";
                     LicenceManager.Demo();
                 }
+                log.Dispose();
             }
 
             if (czy_close)
@@ -978,18 +979,21 @@ namespace CV_REJESTR
         {
             form_prc prc = new form_prc(db1, db2, rek_par1, akt_user, "ADMIN");
             prc.ShowDialog();
+            prc.Dispose();
         }
 
         private void kdokMenuItem_Click(System.Object sender, System.EventArgs e)
         {
             form_kat kat = new form_kat("D", db1, db2, rek_par1, akt_user, state);
             kat.ShowDialog();
+            kat.Dispose();
         }
 
         private void keveMenuItem_Click(System.Object sender, System.EventArgs e)
         {
             form_kat kat = new form_kat("E", db1, db2, rek_par1, akt_user, state);
             kat.ShowDialog();
+            kat.Dispose();
         }
 
         private void menu_close()
@@ -1480,6 +1484,7 @@ namespace CV_REJESTR
             f_server ust = new f_server(tab_par, plk_par, cs, state);
             ust.ShowDialog();
             if (ust.Tag.ToString() == "1") Close();
+            ust.Dispose();
         }
 
         private void bt_end_Click(object sender, EventArgs e)
@@ -2310,6 +2315,7 @@ namespace CV_REJESTR
                                             {
                                                 tab_kur fd = new tab_kur(cs, "A");
                                                 fd.ShowDialog();
+                                                fd.Dispose();
                                             }
                                         }
                                     }
@@ -2748,6 +2754,7 @@ namespace CV_REJESTR
             string why = (akt_user.admin == "T" ? "ADMIN" : "USER");
             form_prc prc = new form_prc(db1, db2, rek_par1, akt_user, why);
             prc.ShowDialog();
+            prc.Dispose();
             fill_prac();
         }
 
@@ -2977,6 +2984,7 @@ namespace CV_REJESTR
         {
             form_firmy frm = new form_firmy(db1, db2, rek_par1, akt_user);
             frm.ShowDialog();
+            frm.Dispose();
         }
     }
 }

@@ -406,6 +406,7 @@ namespace CV_REJESTR {
 				tmp_ktr.nip = cv_proc.is_nip_ok(pole_seek.Text);
 				form_new_ktr akf = new form_new_ktr(cs, tab_ktr, tmp_ktr, akt_user, rek_par1); akf.ShowDialog();
 				tmp_ktr = (CV_ktr)akf.Tag;
+				akf.Dispose();
 				// A positive kod means the dialog created a record. Putting its NIP (or kod) into
 				// the search box and sending Tab triggers pole_seek_Leave, which filters the list
 				// to the new record.

@@ -2317,6 +2317,7 @@ namespace CV_REJESTR
                 form_seek_ktr f8 = new form_seek_ktr(sc, db1, db2, rek_par1, akt_user, "F", "");
                 f8.ShowDialog();
                 CV_ktr akt_ktr = (CV_ktr)f8.Tag;
+                f8.Dispose();
                 k_firma.Text = akt_ktr.kod.ToString();
                 k_firma.Select();
                 SendKeys.Send("{TAB}");

@@ -83,6 +83,7 @@ namespace CV_REJESTR
               form_firmy ff = new form_firmy(db1,db2,rek_par1,akt_user);
                 ff.ShowDialog();
                 CV_ktr rtn = (CV_ktr)ff.Tag;
+                ff.Dispose();
                 // Only a positive code from the full card index replaces the result and closes
                 // this dialog. Otherwise the search stays open.
                 if (rtn.kod > 0)

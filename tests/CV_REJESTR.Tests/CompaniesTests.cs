@@ -115,6 +115,28 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
+        public void CardFromTheMainWindowIsDisposedWithTheMessagesItOwns()
+        {
+            Form_REJESTR f = env.Login("ADMIN", "admin");
+            form_firmy card = null;
+            var d = new Dialogs(s => DialogResult.No).When<form_firmy>(ff =>
+            {
+                card = ff;
+                Ui.Choose(Ui.Ctl<DataGridView>(ff, "grid1"), "kod", 2);
+                Ui.Ctl<Button>(ff, "bt_kor").PerformClick();
+                Ui.Ctl<Button>(ff, "bt_new").PerformClick();
+                Assert.Single(ff.OwnedForms);
+                ff.Close();
+            });
+            using (d) Ui.Call(f, "bt_ktr_Click", null, EventArgs.Empty);
+            // Left undisposed, the card and the message box it owns reach Mono's finalizer
+            // together, and the box's Dispose(false) lays out the card's text boxes there.
+            Assert.True(card.IsDisposed);
+            Assert.Empty(card.OwnedForms);
+            f.Close();
+        }
+
+        [Fact]
         public void RegisterChecksAreStoredAndShown()
         {
             Form_REJESTR f = env.Login("ADMIN", "admin");
