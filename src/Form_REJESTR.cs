@@ -980,6 +980,7 @@ namespace CV_REJESTR
             form_prc prc = new form_prc(db1, db2, rek_par1, akt_user, "ADMIN");
             prc.ShowDialog();
             prc.Dispose();
+            fill_prac();
         }
 
         private void kdokMenuItem_Click(System.Object sender, System.EventArgs e)

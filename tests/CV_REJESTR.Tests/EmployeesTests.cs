@@ -64,6 +64,39 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
+        public void EmployeeBlockedThroughTheAdminMenuIsRefusedAfterLogout()
+        {
+            Form_REJESTR f = env.Login("ADMIN", "admin");
+            form_prc prc = Card(f, "ADMIN");
+            Ui.Click(prc, "bt_new");
+            Ui.Ctl<TextBox>(prc, "k_im").Text = "Adam";
+            Ui.Ctl<TextBox>(prc, "k_naz").Text = "Menuowy";
+            Ui.Ctl<TextBox>(prc, "k_log").Text = "amenu";
+            Ui.Ctl<TextBox>(prc, "k_has").Text = "Tajne2";
+            Ui.Ctl<TextBox>(prc, "k_firma").Text = "1";
+            Ui.Click(prc, "bt_new");
+            prc.Close();
+            f.Close();
+
+            f = env.Login("ADMIN", "admin");
+            MenuItem mi = f.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "Pracownicy");
+            using (new Dialogs().When<form_prc>(p =>
+            {
+                Ui.Choose(Ui.Ctl<DataGridView>(p, "grid1"), "nazwisko", "Menuowy");
+                Ui.Ctl<CheckBox>(p, "ch_blok").Checked = true;
+                p.Close();
+            })) mi.PerformClick();
+            Assert.Equal("T", env.Scalar("SELECT archiw FROM CV_PRA WHERE login='AMENU'"));
+
+            Ui.Click(f, "bt_log");
+            Ui.Ctl<TextBox>(f, "tb_login").Text = "amenu";
+            Ui.Ctl<TextBox>(f, "tb_pass").Text = "Tajne2";
+            using (new Dialogs()) Ui.Call(f, "tb_pass_Leave", null, EventArgs.Empty);
+            Assert.Equal("Błędne dane logowania!...", Ui.Ctl<Label>(f, "lab_user").Text);
+            f.Close();
+        }
+
+        [Fact]
         public void NewEmployeeRefusals()
         {
             Form_REJESTR f = env.Login("ADMIN", "admin");
