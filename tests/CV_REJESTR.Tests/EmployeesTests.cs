@@ -21,6 +21,22 @@ namespace CV_REJESTR.Tests
             return prc;
         }
 
+        /// <summary>Adds an employee of unit 1 through the card, as ADMIN.</summary>
+        void NewEmployee(string imie, string nazwisko, string login, string haslo)
+        {
+            Form_REJESTR f = env.Login("ADMIN", "admin");
+            form_prc prc = Card(f, "ADMIN");
+            Ui.Click(prc, "bt_new");
+            Ui.Ctl<TextBox>(prc, "k_im").Text = imie;
+            Ui.Ctl<TextBox>(prc, "k_naz").Text = nazwisko;
+            Ui.Ctl<TextBox>(prc, "k_log").Text = login;
+            Ui.Ctl<TextBox>(prc, "k_has").Text = haslo;
+            Ui.Ctl<TextBox>(prc, "k_firma").Text = "1";
+            Ui.Click(prc, "bt_new");
+            prc.Close();
+            f.Close();
+        }
+
         static int Rows(DataGridView g) => g.Rows.Cast<DataGridViewRow>().Count(r => r.Visible);
 
         static string[] Surnames(DataGridView g) => g.Rows.Cast<DataGridViewRow>().Where(r => r.Visible).Select(r => r.Cells["nazwisko"].Value.ToString()).ToArray();
@@ -28,25 +44,15 @@ namespace CV_REJESTR.Tests
         [Fact]
         public void NewEmployeeLogsInAndBlockedOneCannot()
         {
-            Form_REJESTR f = env.Login("ADMIN", "admin");
-            form_prc prc = Card(f, "ADMIN");
-            Ui.Click(prc, "bt_new");
-            Ui.Ctl<TextBox>(prc, "k_im").Text = "Jan";
-            Ui.Ctl<TextBox>(prc, "k_naz").Text = "Testowy";
-            Ui.Ctl<TextBox>(prc, "k_log").Text = "jtest";
-            Ui.Ctl<TextBox>(prc, "k_has").Text = "Tajne1";
-            Ui.Ctl<TextBox>(prc, "k_firma").Text = "1";
-            Ui.Click(prc, "bt_new");
-            prc.Close();
-            f.Close();
+            NewEmployee("Jan", "Testowy", "jtest", "Tajne1");
             Assert.Equal(1L, Convert.ToInt64(env.Scalar("SELECT COUNT(*) FROM cvt_bis.CVC_PRA WHERE login='JTEST' AND nazwisko='Testowy'")));
 
-            f = env.Login("jtest", "Tajne1");
+            Form_REJESTR f = env.Login("jtest", "Tajne1");
             Assert.Equal("USER", Form_REJESTR.state);
             f.Close();
 
             f = env.Login("ADMIN", "admin");
-            prc = Card(f, "ADMIN");
+            form_prc prc = Card(f, "ADMIN");
             DataGridView grid1 = Ui.Ctl<DataGridView>(prc, "grid1");
             Ui.Choose(grid1, "nazwisko", "Testowy");
             Ui.Call(prc, "lb_ref_LinkClicked", null, null);
@@ -66,19 +72,9 @@ namespace CV_REJESTR.Tests
         [Fact]
         public void EmployeeBlockedThroughTheAdminMenuIsRefusedAfterLogout()
         {
-            Form_REJESTR f = env.Login("ADMIN", "admin");
-            form_prc prc = Card(f, "ADMIN");
-            Ui.Click(prc, "bt_new");
-            Ui.Ctl<TextBox>(prc, "k_im").Text = "Adam";
-            Ui.Ctl<TextBox>(prc, "k_naz").Text = "Menuowy";
-            Ui.Ctl<TextBox>(prc, "k_log").Text = "amenu";
-            Ui.Ctl<TextBox>(prc, "k_has").Text = "Tajne2";
-            Ui.Ctl<TextBox>(prc, "k_firma").Text = "1";
-            Ui.Click(prc, "bt_new");
-            prc.Close();
-            f.Close();
+            NewEmployee("Adam", "Menuowy", "amenu", "Tajne2");
 
-            f = env.Login("ADMIN", "admin");
+            Form_REJESTR f = env.Login("ADMIN", "admin");
             MenuItem mi = f.Menu.MenuItems.Cast<MenuItem>().First(m => m.Text == "Pracownicy");
             using (new Dialogs().When<form_prc>(p =>
             {
