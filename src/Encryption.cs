@@ -57,13 +57,11 @@ namespace CV_REJESTR
             byte[] sEncryptedBase64=Convert.FromBase64String(sEncrypted); 
             MemoryStream encryptedStream = new MemoryStream(sEncryptedBase64);
             CryptoStream decryptStream = new CryptoStream(encryptedStream, decryptor, CryptoStreamMode.Read);
-            // The buffer is as long as the ciphertext, so the padding-length tail stays zero bytes
-            // and shows up as trailing NUL characters in the returned string.
+            // The buffer is as long as the ciphertext; only the bytes Read returns are the text,
+            // so the padding-length tail is left out.
             byte[] fromEncrypt = new byte[sEncryptedBase64.Length];
-            // A single Read call fills the buffer; the return value is ignored, so the text is
-            // taken as read in one pass.
-            decryptStream.Read(fromEncrypt, 0, fromEncrypt.Length);
-            return System.Text.ASCIIEncoding.ASCII.GetString(fromEncrypt);
+            int ile = decryptStream.Read(fromEncrypt, 0, fromEncrypt.Length);
+            return System.Text.ASCIIEncoding.ASCII.GetString(fromEncrypt, 0, ile);
         }
 
         /// <summary>

@@ -1029,6 +1029,30 @@ namespace CV_REJESTR
             this.Menu = MainMnu;
         }
         
+        /// <summary>
+        /// Asks a user whose stored password is empty to repeat the new one: "HAS_DLG" when it is
+        /// shorter than has_dl, "NO" when the question is cancelled, else the repeated text.
+        /// </summary>
+        private string powtorz_haslo(string pas)
+        {
+            int dlh = 0;
+            try
+            {
+                dlh = Convert.ToInt32(rek_par1["has_dl"]);
+            }
+            catch { }
+            if (pas.Length < dlh) return "HAS_DLG";
+            Form fp = new Form { Text = "Powtórz nowe hasło", FormBorderStyle = FormBorderStyle.FixedDialog, MinimizeBox = false, MaximizeBox = false, StartPosition = FormStartPosition.CenterParent, ClientSize = new Size(260, 70) };
+            TextBox tb = new TextBox { Name = "tb_pass", PasswordChar = '*', Location = new Point(10, 10), Width = 240 };
+            Button bt = new Button { Name = "bt_ok", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(92, 38) };
+            fp.Controls.Add(tb);
+            fp.Controls.Add(bt);
+            fp.AcceptButton = bt;
+            string chp = fp.ShowDialog() == DialogResult.OK ? tb.Text : "NO";
+            fp.Dispose();
+            return chp;
+        }
+
         private string check_user(string log, string pas)
         {
             state = "LOGIN";
@@ -1064,7 +1088,7 @@ namespace CV_REJESTR
                 string ss6 = da["haslo"].ToString();
                 if (ss6 == spen)
                 {
-                    string chp = "";
+                    string chp = powtorz_haslo(pas);
                     if (chp == "NO")
                     {
                         lab_user.Text = "Hasło musi być powtórzone...";
@@ -1082,6 +1106,25 @@ namespace CV_REJESTR
                     }
                     int il_ch = 0;
                     il_ch = Convert.ToInt32(da["cv_pra_id"]);
+                    MySqlConnection mc = new MySqlConnection(cs);
+                    MySqlCommand cm = new MySqlCommand("UPDATE CV_PRA SET haslo=@haslo WHERE cv_pra_id=@id", mc);
+                    cm.Parameters.AddWithValue("@haslo", pan);
+                    cm.Parameters.AddWithValue("@id", il_ch);
+                    try
+                    {
+                        mc.Open();
+                        cm.ExecuteNonQuery();
+                    }
+                    catch
+                    {
+                        lab_user.Text = "Nie udało się zapisać hasła...";
+                        return "";
+                    }
+                    finally
+                    {
+                        mc.Close();
+                    }
+                    da["haslo"] = pan;
                 }
                 else if (pan != ss6)
                 {
@@ -1649,6 +1692,7 @@ namespace CV_REJESTR
                     }
                     if (nr_bazy == 1) css = cv_proc.GetConnectionString(db1);
                     else css = cv_proc.GetConnectionString(db2);
+                    msc.Close();
                     msc = null;
                     msc = new MySqlConnection(css);
                     czy_serw = cv_proc.SafeOpen(msc);
@@ -1909,6 +1953,7 @@ namespace CV_REJESTR
                                 {
                                     MessageBox.Show("Problem z zainicjowaniem numeru wersji...(3) " + Environment.NewLine + exf.Message);
                                     cnt = false;
+                                    mysqlc.Close();
                                     return false;
                                 }
                             }
@@ -2321,6 +2366,10 @@ namespace CV_REJESTR
                                         }
                                     }
                                 }
+                            }
+                            else
+                            {
+                                re1.Close();
                             }
                         }
                     }

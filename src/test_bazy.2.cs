@@ -462,7 +462,7 @@ namespace CV_REJESTR {
                 }
                 cn.Close();
             }
-            catch { }
+            catch { cn.Close(); }
             return flds;
         }
 

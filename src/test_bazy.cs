@@ -75,7 +75,7 @@ namespace CV_REJESTR
                     { "CV_TBK", "CV_TBK1", "waluta DESC, data DESC" },
 
                     { "CV_PARAMS", "CV_PARAMS1", "kod" },
-                    { "CV_PARAMS", "CV_PARAMS1", "klucz" },
+                    { "CV_PARAMS", "CV_PARAMS2", "klucz" },
 
                     { "CV_PRA", "CV_PRA1", "kod" },
                     { "CV_PRA", "CV_PRA2", "nazwisko" },

@@ -46,7 +46,7 @@ namespace CV_REJESTR.Tests
             Encryption.GenerateKeyIV(out string key, out string iv);
             string c = Encryption.Encrypt("tajny tekst", key, iv);
             Assert.NotEqual("tajny tekst", c);
-            Assert.Equal("tajny tekst", Encryption.Decrypt(c, key, iv).TrimEnd('\0'));
+            Assert.Equal("tajny tekst", Encryption.Decrypt(c, key, iv));
         }
 
         [Fact]

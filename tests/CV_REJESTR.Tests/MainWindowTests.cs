@@ -29,6 +29,15 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
+        public void StartWithoutEuroRatesReachesTheLogin()
+        {
+            env.Scalar("DELETE FROM CV_TBK WHERE waluta='EUR'");
+            Form_REJESTR f = env.Start();
+            Assert.Equal("LOGIN", Form_REJESTR.state);
+            f.Close();
+        }
+
+        [Fact]
         public void UserLoginShowsUserMenu()
         {
             Form_REJESTR f = env.Login("0000", "0000");
