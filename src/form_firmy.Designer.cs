@@ -1322,6 +1322,7 @@ namespace CV_REJESTR {
 			this.Text = "form_firmy";
 			this.Activated += new System.EventHandler(this.form_ktr_Activated);
 			this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.form_ktr_KeyPress);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.form_ktr_FormClosing);
 			this.gb1.ResumeLayout(false);
 			this.spc1.Panel1.ResumeLayout(false);
 			this.spc1.Panel1.PerformLayout();

@@ -538,7 +538,6 @@ namespace CV_REJESTR {
 					msc.Parameters.AddWithValue("@adres_dod", s_addr);
 					msc.Parameters.AddWithValue("@konto_ban", s_kb);
 					msc.Parameters.AddWithValue("@branza", s_branza);
-					msc.ExecuteNonQuery();
 					try {
 						msc.ExecuteNonQuery();
 					} catch {
@@ -632,7 +631,6 @@ namespace CV_REJESTR {
 				try {
 					dt1 = Convert.ToDateTime(dts);
 				} catch {
-					MessageBox.Show(grid1.Rows[e.RowIndex].Cells["data_opr"].Value.ToString());
 				}
 			}
 			if (dt1 < dt0) {
@@ -949,8 +947,8 @@ namespace CV_REJESTR {
 			string sr = "I";
 			string srt = ar.Cells["prezes"].Value.ToString();
 			// Category mapping: "T" becomes "W" and "N" becomes "I". Letters from "AWDFKI" are
-			// kept, and anything else becomes "I".
-			if (srt == "T") sr = "W"; else if (srt == "N") sr = "I"; else if (!("AWDFKI".Contains(srt))) sr = "I"; else sr = srt;
+			// kept, and anything else, an empty cell too, becomes "I".
+			if (srt == "T") sr = "W"; else if (srt == "N") sr = "I"; else if (srt.Length == 0 || !("AWDFKI".Contains(srt))) sr = "I"; else sr = srt;
 			cb_rodzaj.SelectedValue = sr;
 
 			string z1 = ar.Cells["zgoda_T"].Value.ToString();
@@ -1098,8 +1096,9 @@ namespace CV_REJESTR {
 				panel1.BackColor = Color.FromKnownColor(KnownColor.Control);
 			}
 			// CheckedChanged fires on both check and uncheck, including when pok_one_rek sets the
-			// buttons for the loaded record. Each firing writes archiw ("T" or empty) with the
-			// current time and user for akt_ktr_id.
+			// buttons for the loaded record. Only a change from the record's archiw is written,
+			// as "T" or empty with the current time and user for akt_ktr_id.
+			if ((akt_row.Cells["archiw"].Value.ToString() == "T") == rb_OLD.Checked) return;
 			string query = "UPDATE " + "CV_FIRMY ";
 			query += "SET archiw='" + (rb_OLD.Checked ? "T" : "") + "', time_upd='" + DateTime.Now.ToString() + "', prac_upd=" + akt_user.kod.ToString() + " ";
 			query += "WHERE cv_ktr_id=" + akt_ktr_id.ToString();
@@ -1118,6 +1117,7 @@ namespace CV_REJESTR {
 		private void lb_del_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { }
 
 		private void form_ktr_FormClosing(object sender, FormClosingEventArgs e) {
+			sc.Close();
 		}
 
 		private void lb_dod_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
@@ -1305,7 +1305,7 @@ namespace CV_REJESTR {
 						MySqlCommand msc = new MySqlCommand(query, cnr);
 						msc.Parameters.AddWithValue("@status_vat", as1);
 						msc.Parameters.AddWithValue("@ask_id", ai);
-						try { msc.ExecuteNonQuery(); } catch { }
+						try { msc.ExecuteNonQuery(); } catch { MessageBox.Show("Zapis na serwer się nie powiódł...", "Sprawdź połączenie z internetem..."); }
 					}
 					cnr.Close();
 				}
@@ -1418,7 +1418,7 @@ namespace CV_REJESTR {
 						MySqlCommand msc = new MySqlCommand(query, cnr);
 						msc.Parameters.AddWithValue("@konto_ok", aw);
 						msc.Parameters.AddWithValue("@konto_id", ai);
-						try { msc.ExecuteNonQuery(); } catch { }
+						try { msc.ExecuteNonQuery(); } catch { MessageBox.Show("Zapis na serwer się nie powiódł...", "Sprawdź połączenie z internetem..."); }
 					}
 					cnr.Close();
 				}

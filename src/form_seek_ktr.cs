@@ -42,8 +42,8 @@ namespace CV_REJESTR
             sc = ssc;
             InitializeComponent();
             // Tag holds the result object the caller reads after the dialog closes. It starts as
-            // an empty CV_ktr, so closing without a choice returns that object as it was created.
-            this.Tag = ret_ktr;
+            // an empty CV_ktr apart from ret_ktr, so closing without a choice returns no entry.
+            this.Tag = new CV_ktr();
             this.Text = "Wyszukiwanie "+
                 (akt_tpk=="P" ? "pracownika" : "jednostki organizacyjnej");    
             this.bt_ktr.Text = "Pełna kartoteka "+
@@ -191,7 +191,14 @@ namespace CV_REJESTR
                     da_magazyn.SelectCommand.Parameters.AddWithValue("@kls_beg", kls + "%");
                     da_magazyn.SelectCommand.Parameters.AddWithValue("@kls2_beg", kls2 + "%");
                 }
-                da_magazyn.Fill(dt_seekpk);
+                try
+                {
+                    da_magazyn.Fill(dt_seekpk);
+                }
+                finally
+                {
+                    sc.Close();
+                }
             }
             sc.Close();
             grid1.SelectionMode = rek_par1["fullrow"].ToString() == "TAK" ?
@@ -258,9 +265,9 @@ namespace CV_REJESTR
               }
         }
         /// <summary>
-        /// Each row entered fills the info box and overwrites the shared result object, so the
-        /// returned entry is always the last row entered. Header rows (index below zero) are
-        /// ignored.
+        /// Each row entered fills the info box and overwrites the shared result object, which
+        /// Enter or a double click returns as the chosen entry. Header rows (index below zero)
+        /// are ignored.
         /// </summary>
         private void grid1_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
@@ -300,8 +307,7 @@ namespace CV_REJESTR
             }
             catch { }
             ret_ktr.kod = nr_kod;
-            // The type is set to F even when the dialog searches employees.
-            ret_ktr.typ = "F";
+            ret_ktr.typ = akt_tpk;
             ret_ktr.id = nr_ser;
             ret_ktr.nazwa_1 = akr.Cells["nazwa_1"].Value.ToString().Trim();
             ret_ktr.nazwa_2 = akr.Cells["nazwa_2"].Value.ToString().Trim();
@@ -344,6 +350,7 @@ namespace CV_REJESTR
         private void grid1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             int nrw = e.RowIndex;
+            if (nrw < 0) { return; }
                   // Archived rows ("T") get a grey name and tax number. The cell style is set here
                   // as well as the cell being formatted, so the grey stays on later redraws.
                   if (grid1.Rows[nrw].Cells["archiw"].Value.ToString() == "T")

@@ -70,6 +70,32 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
+        public void SearchDialogReturnsARowOnlyWhenChosen()
+        {
+            Form_REJESTR f = env.Login("ADMIN", "admin");
+            var sc = new MySqlConnection(env.Cs);
+            form_seek_ktr Szukaj()
+            {
+                var s = new form_seek_ktr(sc, Ui.Get<dane_bazy>(f, "db1"), Ui.Get<dane_bazy>(f, "db2"), f.rek_par1, Ui.Get<CV_user>(f, "akt_user"), "F", "");
+                s.Show();
+                Ui.Ctl<TextBox>(s, "pole_seek").Text = "Pcim";
+                Ui.Call(s, "pole_seek_Leave", null, EventArgs.Empty);
+                Application.DoEvents();
+                return s;
+            }
+            form_seek_ktr sk = Szukaj();
+            Assert.Equal(2, Ui.Get<CV_ktr>(sk, "ret_ktr").kod);
+            Ui.Call(sk, "form_ktr_seek_KeyPress", null, new KeyPressEventArgs((char)27));
+            Ui.Call(sk, "form_ktr_seek_KeyPress", null, new KeyPressEventArgs((char)27));
+            Assert.Equal(0, ((CV_ktr)sk.Tag).kod);
+
+            sk = Szukaj();
+            Ui.Call(sk, "grid1_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            Assert.Equal(2, ((CV_ktr)sk.Tag).kod);
+            f.Close();
+        }
+
+        [Fact]
         public void NewCompanyFromTheCardIsFoundByItsFilter()
         {
             Form_REJESTR f = env.Login("ADMIN", "admin");
@@ -99,7 +125,7 @@ namespace CV_REJESTR.Tests
         [Fact]
         public void CardShowsAndSavesEachCompanysOwnAccount()
         {
-            env.Scalar("UPDATE CV_FIRMY SET konto_ban=IF(kod=1, '61 1090 1014 0000 0712 1981 2874', '') WHERE kod IN (1,2)");
+            env.Scalar("UPDATE CV_FIRMY SET konto_ban=IF(kod=1, '61 1090 1014 0000 0712 1981 2874', ''), archiw=IF(kod=2, 'T', ''), time_upd='2020-01-02 03:04:05' WHERE kod IN (1,2)");
             Form_REJESTR f = env.Login("ADMIN", "admin");
             form_firmy ff = Card(f);
             DataGridView g = Ui.Ctl<DataGridView>(ff, "grid1");
@@ -107,6 +133,9 @@ namespace CV_REJESTR.Tests
             Assert.Equal("61 1090 1014 0000 0712 1981 2874", Ui.Ctl<TextBox>(ff, "p_bnk").Text);
             Ui.Choose(g, "kod", 2);
             Assert.Equal("", Ui.Ctl<TextBox>(ff, "p_bnk").Text);
+            // Browsing from an active to an archived company writes nothing.
+            Assert.Equal(2L, Convert.ToInt64(env.Scalar("SELECT COUNT(*) FROM CV_FIRMY WHERE kod IN (1,2) AND time_upd='2020-01-02 03:04:05'")));
+            env.Scalar("UPDATE CV_FIRMY SET archiw='' WHERE kod=2");
             Ui.Click(ff, "bt_kor");
             using (var d = new Dialogs(s => DialogResult.Yes)) Ui.Click(ff, "bt_new", d);
             Assert.Equal("", env.Scalar("SELECT konto_ban FROM CV_FIRMY WHERE kod=2"));
