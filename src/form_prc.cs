@@ -409,10 +409,10 @@ namespace CV_REJESTR
             }
             sc.Close();
 
-            var unikalne = dt.AsEnumerable()
+            var wiersze = dt.AsEnumerable()
                        .GroupBy(x => x.Field<int>("kod"))
-                       .Select(x => x.First())
-                       .CopyToDataTable();
+                       .Select(x => x.First());
+            var unikalne = wiersze.Any() ? wiersze.CopyToDataTable() : dt.Clone();
 
             return unikalne;
         }
@@ -477,6 +477,7 @@ namespace CV_REJESTR
                 if (kod < 0)
                 {
                     MessageBox.Show("Nie udało się pobrać kodu pracownika...", "Sprawdź połączenie z internetem...");
+                    sc.Close();
                     return;
                 }
                 lab_rej.Text = "";
@@ -563,6 +564,7 @@ namespace CV_REJESTR
             if (haslo.Length < dlh && haslo.Length > 0 && haslo != "admin")
             {
                 MessageBox.Show("Hasło musi mieć co najmniej: " + dlh.ToString() + " znaków", "Zbyt krótkie hasło...");
+                sc.Close();
                 return;
             }
             haslo = test_bazy.Encrypt(haslo, true, "1234");
@@ -588,18 +590,21 @@ namespace CV_REJESTR
             {
                 MessageBox.Show("Nie możesz wprowadzić pracownika bez imienia.", "Nic z tego...");
                 k_im.Select();
+                sc.Close();
                 return;
             }
             if (nazwisko.Length == 0)
             {
                 MessageBox.Show("Musisz podać nazwisko pracownika...");
                 k_naz.Select();
+                sc.Close();
                 return;
             }
             if (kod_firmy <= 0)
             {
                 MessageBox.Show("Musisz wskazać jednostkę organizacyjną tego pracownika...", "Nic z tego...");
                 k_firma.Select();
+                sc.Close();
                 return;
             }
             if (akt_prac == 999999)
@@ -666,8 +671,9 @@ namespace CV_REJESTR
                     akt_prac_id = (int)cmd.LastInsertedId;
 
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show("Błąd podczas zapisu do bazy danych: " + ex.Message);
                     force = false;
                 }
                 if (force) //dodaj do datatable
@@ -693,7 +699,7 @@ namespace CV_REJESTR
                     r1["time_upd"] = tim;
                     r1["uwagi"] = info;
                     r1["dane_inp"] = dane_inp;
-                    r1["dane_inp"] = dane_inp;
+                    r1["dane_out"] = dane_out;
                     r1["data_ur"] = d_ur;
                     r1["cv_pra_id"] = akt_prac_id;
                     r1["ksef_token"] = ksef_token;
@@ -912,6 +918,7 @@ namespace CV_REJESTR
             catch (Exception ex)
             {
                 MessageBox.Show("Błąd podczas tworzenia komendy SQL: " + ex.Message);
+                sc_dod.Close();
                 return false;
             }
             try
@@ -922,6 +929,7 @@ namespace CV_REJESTR
             catch(Exception ex)
             {
                 MessageBox.Show("Błąd podczas zapisu do bazy danych: " + ex.Message);
+                sc_dod.Close();
                 return false;
             }
             sc_dod.Close();
@@ -964,9 +972,10 @@ namespace CV_REJESTR
                         {
                             akt_bytes = File.ReadAllBytes(fn);
                         }
-                        catch (IOException)
+                        catch (Exception ex)
                         {
-
+                            MessageBox.Show(ex.Message, fn);
+                            return;
                         }
 
                         FileInfo fi = new FileInfo(fn);
@@ -995,13 +1004,7 @@ namespace CV_REJESTR
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 string fn = ofd.FileName;
-                string ext = Path.GetExtension(fn);
-                if (ext.Substring(0, 1) == ".")
-                {
-                    ext = ext.Substring(1, ext.Length - 1);
-                }
                 akt_bytes = null;
-                akt_ext = ext;
 
                 if (!File.Exists(fn))
                 {
@@ -1016,13 +1019,12 @@ namespace CV_REJESTR
                     {
                         akt_bytes = File.ReadAllBytes(fn);
                     }
-                    catch (IOException)
+                    catch (Exception ex)
                     {
-
+                        MessageBox.Show(ex.Message, fn);
+                        return;
                     }
 
-                    FileInfo fi = new FileInfo(fn);
-                    akt_size = Convert.ToInt32(fi.Length);
                     akt_l64f = "";
                     if (akt_bytes.Length != 0)
                     {
@@ -1633,7 +1635,7 @@ namespace CV_REJESTR
 
             if (e.Button == MouseButtons.Right)
             {
-                grid1.MultiSelect = false;
+                grid2.MultiSelect = false;
                 rw.Selected = true;
                 akt_day_id = 0;
                 try
@@ -1662,6 +1664,7 @@ namespace CV_REJESTR
                 }
                 else
                 {
+                    grid2.ContextMenu = null;
                     MessageBox.Show("Nie ma menu");
                     return;
                 }
@@ -1669,7 +1672,7 @@ namespace CV_REJESTR
             }
             else
             {
-                grid1.ContextMenu = null;
+                grid2.ContextMenu = null;
 
 
             }
@@ -1689,9 +1692,9 @@ namespace CV_REJESTR
                     cmd.ExecuteNonQuery();
 
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show("Błąd podczas zapisu do bazy danych: " + ex.Message);
                 }
             }
 
@@ -1978,9 +1981,10 @@ namespace CV_REJESTR
                     {
                         akt_bytes = File.ReadAllBytes(fn);
                     }
-                    catch (IOException)
+                    catch (Exception ex)
                     {
-
+                        MessageBox.Show(ex.Message, fn);
+                        return;
                     }
 
                     FileInfo fi = new FileInfo(fn);
@@ -2013,13 +2017,7 @@ namespace CV_REJESTR
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 string fn = ofd.FileName;
-                string ext = Path.GetExtension(fn);
-                if (ext.Substring(0, 1) == ".")
-                {
-                    ext = ext.Substring(1, ext.Length - 1);
-                }
                 akt_bytes = null;
-                akt_ext = ext;
 
                 if (!File.Exists(fn))
                 {
@@ -2034,13 +2032,12 @@ namespace CV_REJESTR
                     {
                         akt_bytes = File.ReadAllBytes(fn);
                     }
-                    catch (IOException)
+                    catch (Exception ex)
                     {
-
+                        MessageBox.Show(ex.Message, fn);
+                        return;
                     }
 
-                    FileInfo fi = new FileInfo(fn);
-                    akt_size = Convert.ToInt32(fi.Length);
                     akt_l64f = "";
                     if (akt_bytes.Length != 0)
                     {

@@ -93,6 +93,39 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
+        public void EmployeeWithoutPasswordSetsItByRepeatingAtFirstLogin()
+        {
+            NewEmployee("Ola", "Bezhasłowa", "obez", "");
+            var d = new Dialogs().When<Form>(p =>
+            {
+                Ui.Ctl<TextBox>(p, "tb_pass").Text = "Nowe12";
+                Ui.Ctl<Button>(p, "bt_ok").PerformClick();
+            });
+            Form_REJESTR f = env.Login("obez", "Nowe12", d);
+            d.Dispose();
+            Assert.Equal("USER", Form_REJESTR.state);
+            Assert.Equal(test_bazy.Encrypt("Nowe12", true, "1234"), env.Scalar("SELECT haslo FROM CV_PRA WHERE login='OBEZ'"));
+            f.Close();
+            f = env.Login("obez", "Nowe12");
+            Assert.Equal("USER", Form_REJESTR.state);
+            f.Close();
+        }
+
+        [Fact]
+        public void CardOpensOnAnEmptyEmployeeTable()
+        {
+            env.Scalar("CREATE DATABASE IF NOT EXISTS cvt_pusta; CREATE TABLE IF NOT EXISTS cvt_pusta.CV_PRA LIKE CV_PRA; " +
+                "CREATE TABLE IF NOT EXISTS cvt_pusta.CV_FIRMY LIKE CV_FIRMY; CREATE TABLE IF NOT EXISTS cvt_pusta.CV_PRA_LOG LIKE CV_PRA_LOG");
+            Form_REJESTR f = env.Login("ADMIN", "admin");
+            var pusta = new dane_bazy { Server = "127.0.0.1", Database = "cvt_pusta", User = TestEnv.DbUser, Password = TestEnv.DbPass };
+            var prc = new form_prc(pusta, Ui.Get<dane_bazy>(f, "db2"), f.rek_par1, Ui.Get<CV_user>(f, "akt_user"), "ADMIN");
+            prc.Show();
+            Assert.Equal(0, Ui.Ctl<DataGridView>(prc, "grid1").Rows.Count);
+            prc.Close();
+            f.Close();
+        }
+
+        [Fact]
         public void NewEmployeeRefusals()
         {
             Form_REJESTR f = env.Login("ADMIN", "admin");
