@@ -263,9 +263,8 @@ namespace CV_REJESTR
                         Uri adres;
                         // kurs średni
                         sx = "";
-                        // Dates are formatted with ToShortDateString, so the address follows the
-                        // current culture's short date format.
-                        adres = new Uri(@"http://api.nbp.pl/api/exchangerates/tables/A/" + skd.ToShortDateString() + "/" + dt.ToShortDateString() + "/" + "?format=xml");
+                        // The service takes its dates as yyyy-MM-dd, whatever the culture.
+                        adres = new Uri(@"http://api.nbp.pl/api/exchangerates/tables/A/" + skd.ToString("yyyy-MM-dd") + "/" + dt.ToString("yyyy-MM-dd") + "/" + "?format=xml");
                         using (WebClient wc = new WebClient())
                         {
                             try
@@ -284,7 +283,7 @@ namespace CV_REJESTR
                             read_tabele(sx, sc);
                             // kurs kupna i sprzedaży
                             sx = "";
-                            adres = new Uri(@"http://api.nbp.pl/api/exchangerates/tables/C/" + skd.ToShortDateString() + "/" + dt.ToShortDateString() + "/" + "?format=xml");
+                            adres = new Uri(@"http://api.nbp.pl/api/exchangerates/tables/C/" + skd.ToString("yyyy-MM-dd") + "/" + dt.ToString("yyyy-MM-dd") + "/" + "?format=xml");
                             using (WebClient wc = new WebClient())
                             {
                                 try
@@ -363,17 +362,16 @@ namespace CV_REJESTR
                     // tabela srednia
                     if (typ_tab.ToUpper() == "A")
                     {
-                        // The decimal point is turned into a comma before conversion, so parsing
-                        // depends on the current culture using a comma separator.
-                        kurs_srd = System.Convert.ToDecimal(wnode["Mid"].InnerText.Replace(".", ","));
+                        // The service writes a decimal point, so it is read as such in any culture.
+                        kurs_srd = System.Convert.ToDecimal(wnode["Mid"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
                         l_krs.Text = "Kurs: " + kurs_srd.ToString() + " zł / " + wal_kod;
                         l_krs.Refresh();
                     }
                     // tabela kupna i sprzedaży
                     if (typ_tab.ToUpper() == "C")
                     {
-                        kurs_sd = System.Convert.ToDecimal(wnode["Bid"].InnerText.Replace(".", ","));
-                        kurs_kd = System.Convert.ToDecimal(wnode["Ask"].InnerText.Replace(".", ","));
+                        kurs_sd = System.Convert.ToDecimal(wnode["Bid"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
+                        kurs_kd = System.Convert.ToDecimal(wnode["Ask"].InnerText, System.Globalization.CultureInfo.InvariantCulture);
                     }
                     // kursy euro 
                     if (wal_kod == "EUR")
@@ -386,7 +384,7 @@ namespace CV_REJESTR
                     }
                     String sw_0 = "SELECT COUNT(*) FROM CV_TBK WHERE data=@data AND waluta=@waluta";
                     MySqlCommand sc_0 = new MySqlCommand(sw_0, sc);
-                    sc_0.Parameters.AddWithValue("@data", dat_tab.ToShortDateString());
+                    sc_0.Parameters.AddWithValue("@data", dat_tab.ToString("yyyy-MM-dd"));
                     sc_0.Parameters.AddWithValue("@waluta", wal_kod);
                     // Stays -1 when the count query throws, which skips both the insert and the
                     // update for this rate.
@@ -404,7 +402,7 @@ namespace CV_REJESTR
                     {
                         sw_0 = "INSERT INTO CV_TBK (data, tabela, waluta, kurs_sr) VALUES (@data, @tabela, @waluta, @kurs_sr)";
                         sc_0 = new MySqlCommand(sw_0, sc);
-                        sc_0.Parameters.AddWithValue("@data", dat_tab.ToShortDateString());
+                        sc_0.Parameters.AddWithValue("@data", dat_tab.ToString("yyyy-MM-dd"));
                         sc_0.Parameters.AddWithValue("@tabela", nr_tab);
                         sc_0.Parameters.AddWithValue("@waluta", wal_kod);
                         sc_0.Parameters.AddWithValue("@kurs_sr", kurs_srd);
@@ -430,7 +428,7 @@ namespace CV_REJESTR
                             sc_0 = new MySqlCommand(sw_0, sc);
                             sc_0.Parameters.AddWithValue("@kurs_sr", kurs_srd);
                         }
-                        sc_0.Parameters.AddWithValue("@data", dat_tab.ToShortDateString());
+                        sc_0.Parameters.AddWithValue("@data", dat_tab.ToString("yyyy-MM-dd"));
                         sc_0.Parameters.AddWithValue("@waluta", wal_kod);
                         try { sc_0.ExecuteNonQuery(); } catch { }
                     }
