@@ -2315,7 +2315,7 @@ namespace CV_REJESTR
                 f8.ShowDialog();
                 CV_ktr akt_ktr = (CV_ktr)f8.Tag;
                 f8.Dispose();
-                k_firma.Text = akt_ktr.kod.ToString();
+                if (akt_ktr.kod > 0) k_firma.Text = akt_ktr.kod.ToString();
                 k_firma.Select();
                 SendKeys.Send("{TAB}");
             }

@@ -70,32 +70,6 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
-        public void SearchDialogReturnsARowOnlyWhenChosen()
-        {
-            Form_REJESTR f = env.Login("ADMIN", "admin");
-            var sc = new MySqlConnection(env.Cs);
-            form_seek_ktr Szukaj()
-            {
-                var s = new form_seek_ktr(sc, Ui.Get<dane_bazy>(f, "db1"), Ui.Get<dane_bazy>(f, "db2"), f.rek_par1, Ui.Get<CV_user>(f, "akt_user"), "F", "");
-                s.Show();
-                Ui.Ctl<TextBox>(s, "pole_seek").Text = "Pcim";
-                Ui.Call(s, "pole_seek_Leave", null, EventArgs.Empty);
-                Application.DoEvents();
-                return s;
-            }
-            form_seek_ktr sk = Szukaj();
-            Assert.Equal(2, Ui.Get<CV_ktr>(sk, "ret_ktr").kod);
-            Ui.Call(sk, "form_ktr_seek_KeyPress", null, new KeyPressEventArgs((char)27));
-            Ui.Call(sk, "form_ktr_seek_KeyPress", null, new KeyPressEventArgs((char)27));
-            Assert.Equal(0, ((CV_ktr)sk.Tag).kod);
-
-            sk = Szukaj();
-            Ui.Call(sk, "grid1_KeyDown", null, new KeyEventArgs(Keys.Enter));
-            Assert.Equal(2, ((CV_ktr)sk.Tag).kod);
-            f.Close();
-        }
-
-        [Fact]
         public void NewCompanyFromTheCardIsFoundByItsFilter()
         {
             Form_REJESTR f = env.Login("ADMIN", "admin");

@@ -126,6 +126,38 @@ namespace CV_REJESTR.Tests
         }
 
         [Fact]
+        public void UnitSearchClosedWithoutAChoiceKeepsTheUnit()
+        {
+            Form_REJESTR f = env.Login("ADMIN", "admin");
+            form_prc prc = Card(f, "ADMIN");
+            Ui.Choose(Ui.Ctl<DataGridView>(prc, "grid1"), "kod", 0);
+            Ui.Click(prc, "bt_kor");
+            TextBox firma = Ui.Ctl<TextBox>(prc, "k_firma");
+            firma.Text = "1";
+            void Szukaj(Action<form_seek_ktr> wybor)
+            {
+                using (new Dialogs().When<form_seek_ktr>(s =>
+                {
+                    Ui.Ctl<TextBox>(s, "pole_seek").Text = "Pcim";
+                    Ui.Call(s, "pole_seek_Leave", null, EventArgs.Empty);
+                    Application.DoEvents();
+                    wybor(s);
+                })) Ui.Call(prc, "lb_seek_LinkClicked", null, null);
+            }
+            // Escape clears the search text, then closes the dialog, though a row was entered.
+            Szukaj(s =>
+            {
+                Ui.Call(s, "form_ktr_seek_KeyPress", null, new KeyPressEventArgs((char)27));
+                Ui.Call(s, "form_ktr_seek_KeyPress", null, new KeyPressEventArgs((char)27));
+            });
+            Assert.Equal("1", firma.Text);
+            Szukaj(s => Ui.Call(s, "grid1_KeyDown", null, new KeyEventArgs(Keys.Enter)));
+            Assert.Equal("2", firma.Text);
+            prc.Close();
+            f.Close();
+        }
+
+        [Fact]
         public void NewEmployeeRefusals()
         {
             Form_REJESTR f = env.Login("ADMIN", "admin");
