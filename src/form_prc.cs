@@ -2268,7 +2268,7 @@ namespace CV_REJESTR
         /// <returns>Nazwa firmy lub komunikat o błędzie.</returns>
         public string GetNazwaFirmy(int kodFirmy)
         {
-            string resultado = "";
+            string wynik = "";
             
             if (cv_proc.SafeOpen(sc))
             {
@@ -2290,22 +2290,22 @@ namespace CV_REJESTR
                             string nazwa3 = reader["nazwa_3"] as string;
                             string nazwa4 = reader["nazwa_4"] as string;
 
-                            resultado = $"{nazwa1} {nazwa2} {nazwa3} {nazwa4}".Trim();
+                            wynik = $"{nazwa1} {nazwa2} {nazwa3} {nazwa4}".Trim();
                         }
                         else
                         {
-                            resultado = "Firma o podanym kodzie nie została znaleziona.";
+                            wynik = "Firma o podanym kodzie nie została znaleziona.";
                         }
                     }
                 }
                 
             }
             sc.Close();
-            if (string.IsNullOrEmpty(resultado))
+            if (string.IsNullOrEmpty(wynik))
             {
-                resultado = "Brak danych o firmie.";
+                wynik = "Brak danych o firmie.";
             }
-            return resultado;
+            return wynik;
         }
         private void lb_seek_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {

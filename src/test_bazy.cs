@@ -207,7 +207,7 @@ namespace CV_REJESTR
             string danagosp= cv_proc.tx_rodo("STN")[1];
             string danaprac = cv_proc.tx_rodo("STN")[2];
 
-            string grodzice = cv_proc.tx_rodo("STN")[3];
+            string rodzice = cv_proc.tx_rodo("STN")[3];
             string wyprawka = cv_proc.tx_rodo("STN")[4];
 
             string informacja = cv_proc.tx_rodo("STN")[5];
@@ -357,7 +357,7 @@ namespace CV_REJESTR
 {"zgoda_A",				"text"			,"" , warunki},
 {"zgoda_B",				"text"			,"" , danagosp},
 {"zgoda_C",				"text"			,"" , danaprac},
-{"zgoda_Z1",			"text"			,"" , grodzice},
+{"zgoda_Z1",			"text"			,"" , rodzice},
 {"zgoda_Z2",			"text"			,"" , wyprawka},
 {"info_RODO",			"text"			,"" , informacja},
 {"color_1",				"varchar(20)"	,"DEFAULT ''" , "255;255;0"},
