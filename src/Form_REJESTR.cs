@@ -2070,10 +2070,8 @@ namespace CV_REJESTR
                         }
                         if (il == 0)
                         {
-                            string shae2;
-                            shae2 = test_bazy.Encrypt("admin", true, "1234");
                             string[,] dat1 = new string[,] {
-                                {"0", "Koziołek", "Matołek", "K", "ADMIN", shae2, "T" }
+                                {"0", "Koziołek", "Matołek", "K", "ADMIN", test_bazy.Encrypt("admin", true, "1234"), "T" }
                                 , { "1", "Czerwony", "Kapturek", "P", "0000", test_bazy.Encrypt("0000", true, "1234"), "N" } };
                             for (int z = 0; z < dat1.Length / 7; z++)
                             {
@@ -2116,10 +2114,8 @@ namespace CV_REJESTR
                             }
                             if (il == 0)
                             {
-                                string shae2;
-                                shae2 = test_bazy.Encrypt("admin", true, "1234");
                                 string[,] dat1 = new string[,] {
-                                { "0", "Kaczor", "Donald", "K", "ADMIN", shae2, "T" } };
+                                { "0", "Kaczor", "Donald", "K", "ADMIN", test_bazy.Encrypt("admin", true, "1234"), "T" } };
                                 int z = 0;
                                 sql = "INSERT INTO CV_PRA (kod, imie, nazwisko, status, login, haslo, admin, ";
                                 sql += "time_rej, time_upd, picture) VALUES (" + dat1[z, 0] + ", '" + dat1[z, 1] + "', '" + dat1[z, 2] +

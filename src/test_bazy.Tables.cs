@@ -22,7 +22,7 @@ namespace CV_REJESTR {
         public static string[,] pola_of(string tabln)
         {
             // null stays the result for any name without a case.
-            string[,] pola = null; ;
+            string[,] pola = null;
             switch(tabln)
             {
                 // tablice CV_REJESTR

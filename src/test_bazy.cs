@@ -118,7 +118,6 @@ namespace CV_REJESTR
             MySqlConnection conn = new MySqlConnection(connect);
 
             string query = "";
-            query = "";
             Int32 ile = 0;
 
             // If the connection cannot be opened, no index is checked or created. The close below
