@@ -427,8 +427,7 @@ namespace CV_REJESTR {
                     }
                 }
             }
-            // ok is never changed after it is set to 0, so this branch does not run in the shown
-            // code.
+            // ok is never changed after it is set to 0, so this branch never runs.
             if (ok == -101) { up = ok; }
             return up;
         }
